@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using DevExpress.XtraNavBar;
 using BrariVan.Application.Framework.AOM;
-using BrariVan.Application.Framework.AOM.TDE;
+using static BrariVan.Application.Framework.AOM.TDE;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.Inventory;
 
