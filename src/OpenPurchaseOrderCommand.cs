@@ -103,9 +103,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             // For example 6 selected orders prompt, 5 do not. Answering No cancels all openings.
             if (list.Count > _WarnOnEditingManyRowsThreshold)
             {
-                // The count shown in the prompt comes from SelectedPurchaseOrderIds, not from the
-                // list being opened.
-                DialogResult result = PurchasingAddIn.Instance.ShowDialog(_WarnOnEditingManyRowsMessageMetadataId, _WarnOnEditingManyRowsMessageTitleMetadataId, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, SelectedPurchaseOrderIds.Count);
+                DialogResult result = PurchasingAddIn.Instance.ShowDialog(_WarnOnEditingManyRowsMessageMetadataId, _WarnOnEditingManyRowsMessageTitleMetadataId, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, list.Count);
 
                 if (result == DialogResult.No)
                 {

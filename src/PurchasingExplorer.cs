@@ -185,9 +185,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             {
                 UnRegisterMenuItem(mainMenuFile, "Edit.Open", "OpenPurchaseOrder", OnOpen);
                 mainMenuFile.Remove(PrintOrderSeparatorName);
-                // Detaches OnOpen, which is not the handler registered for this item; the print
-                // item was registered with OnPrint.
-                UnRegisterMenuItem(mainMenuFile, "File.Print", "PrintPurchaseOrder", OnOpen);
+                UnRegisterMenuItem(mainMenuFile, "File.Print", "PrintPurchaseOrder", OnPrint);
                 UnRegisterMenuItem(mainMenuFile, "File.PrintReport", "SelectReport", OnSelectReport);
             }
         }
