@@ -61,9 +61,7 @@ namespace BrariVan.Application.Framework.AOM
         // Shows a dialog whose text and caption are message ids; the arguments follow the text.
         public DialogResult ShowDialog(int messageId, int captionId, MessageBoxButtons buttons, MessageBoxIcon icon, params object[] args)
         {
-            // Named like its type so the call binds whether FormatMessage is static or not.
-            Localizer Localizer = _localizer;
-            string text = Localizer.FormatMessage(messageId, args ?? new object[0]);
+            string text = BrariVan.Core.Localization.Localizer.FormatMessage(messageId, args ?? new object[0]);
             return TDE.ShowDialog(text, "#" + captionId, buttons, icon);
         }
 
