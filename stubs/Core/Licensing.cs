@@ -1,6 +1,4 @@
 // Stand-in for the product licence types: plain stand-in. The host's licence check refuses every item; these only name the items.
-using System.Collections.Generic;
-
 namespace BrariVan.Core.Licensing
 {
     public enum LicenseItemName
@@ -16,18 +14,8 @@ namespace BrariVan.Core.Licensing
         public const string SoftwareLicenseManagement = "SoftwareLicenseManagement";
     }
 
+    // The licence the host would hand out; the host stand-in never has one.
     public class License
     {
-        private readonly List<LicenseItemName> _items = new List<LicenseItemName>();
-
-        public IList<LicenseItemName> Items
-        {
-            get { return _items; }
-        }
-
-        public bool IsItemLicensed(LicenseItemName item)
-        {
-            return _items.Contains(item);
-        }
     }
 }
