@@ -6,6 +6,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
+using BrariVan.Core.DataAccess;
 using BrariVan.Core.Search;
 
 namespace BrariVan.Application.Framework.WinForms
@@ -59,6 +60,12 @@ namespace BrariVan.Application.Framework.WinForms
         // Runs the item's search command with the text and shows the rows it returns.
         public void Search()
         {
+            Search(false);
+        }
+
+        // listAllWhenNotRun (on opening with show-all): a result without tables means no search was run, so the item's whole grid table is listed.
+        private void Search(bool listAllWhenNotRun)
+        {
             EntitySearchItem item = EntitySearchItem;
             if (item == null || item.Module == null || string.IsNullOrEmpty(item.SearchCommandName))
             {
@@ -75,6 +82,10 @@ namespace BrariVan.Application.Framework.WinForms
                     table = !string.IsNullOrEmpty(item.GridTableName) && results.Tables.Contains(item.GridTableName)
                         ? results.Tables[item.GridTableName]
                         : results.Tables.Cast<DataTable>().FirstOrDefault();
+                    if (table == null && listAllWhenNotRun && !string.IsNullOrEmpty(item.GridTableName))
+                    {
+                        table = DataStore.Current.GetTable(item.GridTableName);
+                    }
                 }
                 _resultsGrid.ShowTable(table);
             }
@@ -129,7 +140,7 @@ namespace BrariVan.Application.Framework.WinForms
                 Text = EntitySearchItem.DisplayName ?? Text;
                 if (!string.IsNullOrEmpty(SearchText) || EntitySearchItem.ShowAllResultsOnStartupOnEntitySearchDialog)
                 {
-                    Search();
+                    Search(string.IsNullOrEmpty(SearchText));
                 }
             }
         }

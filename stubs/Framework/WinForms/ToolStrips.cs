@@ -181,7 +181,7 @@ namespace BrariVan.Application.Framework.WinForms
     public class BrariVanSearchToolStripPanel : BrariVanToolStripPanel
     {
         private readonly BrariVanToolStrip _toolStrip = new BrariVanToolStrip();
-        private readonly ToolStripTextBox _searchTextBox = new ToolStripTextBox { Name = "searchTextBox" };
+        private readonly ToolStripTextBox _searchTextBox = new SearchTextBox { Name = "searchTextBox" };
 
         public BrariVanSearchToolStripPanel(string settingsKey)
         {
@@ -220,6 +220,15 @@ namespace BrariVan.Application.Framework.WinForms
             dialog.EntitySearchItem = SelectedEntitySearchItem;
             dialog.SearchText = _searchTextBox.Text;
             dialog.Show();
+        }
+
+        // Mono lays a tool strip text box out at its preferred width, which is 0: it asks for the box's own size.
+        private sealed class SearchTextBox : ToolStripTextBox
+        {
+            public override System.Drawing.Size GetPreferredSize(System.Drawing.Size constrainingSize)
+            {
+                return Control.Size;
+            }
         }
     }
 
