@@ -38,6 +38,7 @@ namespace Purchasing.Tests
 
                 Assert.False(module.IsVisible);
                 Assert.Null(module.CreateExplorer(TDE.ActiveApplicationConsole.CommandBars));
+                module.Dispose();
             }
             finally
             {

@@ -113,11 +113,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
     public class AdministrationSecurableOperations
     {
         public static readonly SecurableOperation AddOnTheFlyVendor = new SecurableOperation("AddOnTheFlyVendor", 2401);
-        public static readonly SecurableOperation AdministerSystem = new SecurableOperation("AdministerSystem", 2402);
 
         public static SecurableOperationCollection Operations
         {
-            get { return new SecurableOperationCollection { AddOnTheFlyVendor, AdministerSystem }; }
+            get { return new SecurableOperationCollection { AddOnTheFlyVendor }; }
         }
     }
 

@@ -183,10 +183,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             }
         }
 
+        // Like a click on Save, first commits the edits of the panel's controls to their bindings.
         public void SavePanel()
         {
             if (CurrentPanel != null)
             {
+                ValidateChildren();
                 CurrentPanel.Save();
             }
         }

@@ -153,11 +153,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             get { return AdministrationErrorCode.DisplayAdministrationConsole; }
         }
 
-        protected override void AuthorizeCommand()
-        {
-            ValidateExecutionAuthorization(AdministrationSecurableOperations.AdministerSystem);
-        }
-
         protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
         {
             Console = AdministrationConsoleForm.Display(PanelToOpenName);

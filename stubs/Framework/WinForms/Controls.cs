@@ -12,9 +12,11 @@ namespace BrariVan.Application.Framework.WinForms
     public abstract class BrariVanLabeledControl : UserControl
     {
         private readonly Label _label = new Label();
+        private readonly Control _editor;
 
         protected BrariVanLabeledControl(Control editor)
         {
+            _editor = editor;
             _label.AutoSize = true;
             _label.Dock = DockStyle.Top;
             editor.Dock = DockStyle.Fill;
@@ -40,6 +42,12 @@ namespace BrariVan.Application.Framework.WinForms
         protected virtual bool IsNullValue(object value)
         {
             return false;
+        }
+
+        // Mono sizes an AutoSize control of docked children to its caption alone: caption plus editor.
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+        {
+            return new System.Drawing.Size(Width, _label.PreferredHeight + _editor.PreferredSize.Height);
         }
 
         public string Caption
