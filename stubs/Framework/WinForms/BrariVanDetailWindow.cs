@@ -121,6 +121,7 @@ namespace BrariVan.Application.Framework.WinForms
                 Persist();
                 EditableObjectChangeType changeType = ChangeType;
                 NotifyEditableObjectChanged(changeType);
+                _editorCommands.ValidateCommandsState();
                 IsDirty = false;
                 ChangeType = EditableObjectChangeType.Update;
                 CreateWindowIdentifier();
@@ -188,6 +189,7 @@ namespace BrariVan.Application.Framework.WinForms
                     panel.BindToData();
                 }
                 PostBindFormToData();
+                _editorCommands.ValidateCommandsState();
                 CreateHandles(this);
                 _loaded = true;
                 SetControlsReadOnly(this);
