@@ -99,7 +99,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 
 		/// <summary>
 		/// Looks up the row for this id in the grid; a table without a PermitDelete column means
-		/// deletion is allowed by default.
+		/// deletion is allowed by default. Without a grid (the detail window) the selected order's
+		/// check decides.
 		/// </summary>
 		public bool CanDeletePurchaseOrder(int id)
 		{
@@ -115,7 +116,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 
 				return !poDataRow.Table.Columns.Contains("PermitDelete") || (bool)poDataRow["PermitDelete"];
 			}
-			return false;
+			return CanDeleteSelectedPurchaseOrder;
 		}
 
 		/// <summary>
