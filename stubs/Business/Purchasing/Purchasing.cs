@@ -152,6 +152,19 @@ namespace BrariVan.Business.Purchasing
             }
         }
 
+        // Marks every line of the order fully received (received now) and stores the order as
+        // PersistPurchaseOrder does: closed, with the licences of the newly received units.
+        public void ReceiveAllLineItems(DBSession session, PurchaseOrder order)
+        {
+            foreach (LineItem item in order.LineItems)
+            {
+                item.ItemsReceivedCount = item.Quantity;
+                item.CurrentItemReceiveCount = 0;
+            }
+            order.ReceivedDate = order.ReceivedDate ?? DateTime.Now;
+            PersistPurchaseOrder(session, order);
+        }
+
         // Gives a stored order the number the order now has (its licences follow); refused when
         // another order has that number.
         public void SetPurchaseOrderNumber(DBSession session, PurchaseOrder order, string originalNumber)

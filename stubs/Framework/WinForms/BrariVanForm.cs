@@ -1,6 +1,7 @@
 // Stand-in for the BrariVan form and dialog base classes: plain stand-in. Windows Forms forms with the bind lifecycle, metadata ids and read-only handling the add-in relies on.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Core.DataAccess;
@@ -167,13 +168,40 @@ namespace BrariVan.Application.Framework.WinForms
         {
             if (!DesignMode)
             {
+                // The dialog edits its object in one edit: OK keeps the changes, any other close undoes them.
+                if (EditableObject is IEditableObject)
+                {
+                    ((IEditableObject)EditableObject).BeginEdit();
+                }
                 PreBindFormToData();
                 BindFormToData();
                 PostBindFormToData();
                 PostApplyMetadata();
                 _readOnlyState.Apply(this, _readOnly);
             }
+            // Mono lays out an auto-sized dialog around a docked layout with no width; the designed minimum holds then.
+            if (AutoSize && Width < MinimumSize.Width)
+            {
+                AutoSize = false;
+                Width = MinimumSize.Width;
+            }
             base.OnLoad(e);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (EditableObject is IEditableObject)
+            {
+                if (DialogResult == DialogResult.OK)
+                {
+                    ((IEditableObject)EditableObject).EndEdit();
+                }
+                else
+                {
+                    ((IEditableObject)EditableObject).CancelEdit();
+                }
+            }
         }
     }
 

@@ -121,6 +121,15 @@ namespace BrariVan.Application.Framework.WinForms
             : base(upDown)
         {
             _upDown = upDown;
+            // Typed text becomes the Value, brought into range, on validating (as .NET does; Mono can miss it).
+            Validating += (sender, e) =>
+            {
+                decimal typed;
+                if (decimal.TryParse(_upDown.Text, out typed) && typed != _upDown.Value)
+                {
+                    Value = typed;
+                }
+            };
             _upDown.ValueChanged += (sender, e) =>
             {
                 EventHandler handler = ValueChanged;

@@ -99,7 +99,13 @@ namespace BrariVan.Application.Framework.WinForms
                 }
                 ApplicationCommand conversion = item.Module.Commands[item.DataRowConversionCommandName];
                 conversion.Execute(this, row);
-                if (conversion.Result != null)
+                // A conversion gives one id or a collection of ids (the master items' IdCollection).
+                IEnumerable<int> several = conversion.Result as IEnumerable<int>;
+                if (several != null)
+                {
+                    ids.AddRange(several.Cast<object>());
+                }
+                else if (conversion.Result != null)
                 {
                     ids.Add(conversion.Result);
                 }

@@ -201,6 +201,8 @@ namespace BrariVan.Application.Framework.WinForms
             _toolStrip.SettingsKey = settingsKey;
             _toolStrip.Items.AddRange(new ToolStripItem[] { _searchTextBox, searchButton });
             Controls.Add(_toolStrip);
+            // Mono's finalizer of a text box host lays out its strip and fails when the run ends.
+            GC.SuppressFinalize(_searchTextBox);
         }
 
         public override BrariVanToolStrip ToolStrip
