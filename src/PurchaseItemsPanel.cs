@@ -94,11 +94,19 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 
         private LineItem SelectedLineItem
         {
-            get { return lineItemsBindingSource.Current as LineItem; }
+            get
+            {
+                int position = lineItemsBindingSource.Position;
+                return position >= 0 && position < lineItemsBindingSource.Count ? lineItemsBindingSource[position] as LineItem : null;
+            }
         }
 
         private void AddLineItems()
         {
+            if (_window.ReadOnly)
+            {
+                return;
+            }
             try
             {
                 using (ModuleSearchDialog searchDialog = new ModuleSearchDialog())
@@ -150,7 +158,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
         private void DeleteLineItem()
         {
             LineItem lineItem = SelectedLineItem;
-            if (lineItem == null)
+            if (lineItem == null || _window.ReadOnly)
             {
                 return;
             }
@@ -206,14 +214,19 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 
         private void lineItemsGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            // The product columns read through ProductInformation, which a flat binding cannot reach.
-            LineItem lineItem = e.RowIndex >= 0 && e.RowIndex < _purchaseOrder.LineItems.Count ? _purchaseOrder.LineItems[e.RowIndex] : null;
-            if (lineItem == null || lineItem.ProductInformation == null)
+            // The product columns read through ProductInformation, which a flat binding cannot reach;
+            // Received also counts what this window received and has not saved yet.
+            LineItem lineItem = e.RowIndex >= 0 ? lineItemsGrid.Rows[e.RowIndex].DataBoundItem as LineItem : null;
+            if (lineItem == null)
             {
                 return;
             }
             string columnName = lineItemsGrid.Columns[e.ColumnIndex].Name;
-            if (columnName == "partNumberColumn")
+            if (columnName == "receivedColumn")
+            {
+                e.Value = (lineItem.ItemsReceivedCount ?? 0) + (lineItem.CurrentItemReceiveCount ?? 0);
+            }
+            else if (columnName == "partNumberColumn")
             {
                 e.Value = lineItem.ProductInformation.PartNumber;
             }

@@ -81,7 +81,25 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
         /// <param name="args">The <see cref="BrariVan.Application.Framework.AOM.CommandExecutionEventArgs"/> instance containing the event data.</param>
         protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
         {
-
+            if (ApplicationWindow is PurchaseOrderDetailWindow)
+            {
+                ((PurchaseOrderDetailWindow)ApplicationWindow).OnReceiveAll(sender, args);
+                return;
+            }
+            DBSession session = DBSession.OpenNew(TDE.Credentials);
+            try
+            {
+                using (session = session.Connect())
+                {
+                    PurchaseOrder purchaseOrder = GetCurrentPurchaseOrder(session);
+                    PurchasingAddIn.Instance.PurchasingModule.Service.ReceiveAllLineItems(session, purchaseOrder);
+                    SavePurchaseOrder(purchaseOrder);
+                }
+            }
+            finally
+            {
+                session.Close();
+            }
         }
         #endregion
 
