@@ -139,6 +139,10 @@ namespace BrariVan.Application.Framework.AOM
         public static void Run()
         {
             System.Windows.Forms.Application.EnableVisualStyles();
+            // A failure thrown from a click is shown to the user, as the host does.
+            System.Windows.Forms.Application.ThreadException += (sender, e) =>
+                ShowDialog(e.Exception.Message + (e.Exception.InnerException != null ? Environment.NewLine + e.Exception.InnerException.Message : ""),
+                    "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             ApplicationConsole console = OpenConsole();
             System.Windows.Forms.Application.Run(console);
             Shutdown();
