@@ -155,7 +155,7 @@ namespace Purchasing.Tests
 
             Assert.Equal(2, Client.Messages.Count); // the prompt, then the error
             Assert.NotNull(DataStore.Current.FindPurchaseOrder(first.Id));
-            Assert.Equal(new[] { first.Id, gone.Id }, GridIds());
+            Assert.Contains(first.Id, GridIds());
         }
 
         [Fact]

@@ -60,7 +60,8 @@ namespace BrariVan.Core.DataAccess
             }
         }
 
-        public event EventHandler Changed;
+        // Raised for the changes of whichever store is current, so a listener outlives Reset.
+        public static event EventHandler Changed;
 
         public List<Vendor> Vendors { get; private set; }
 

@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
+using BrariVan.Core.SystemNotification;
 using BrariVan.Core.Security;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Grid;
@@ -306,6 +307,27 @@ namespace BrariVan.Application.Framework.WinForms
         {
             _items = null;
             RefreshData(false);
+            if (AllowAutoRefresh)
+            {
+                DataStore.Changed -= Store_Changed;
+                DataStore.Changed += Store_Changed;
+            }
+        }
+
+        // An auto-refreshing grid follows the stored orders and their locks.
+        private void Store_Changed(object sender, EventArgs e)
+        {
+            string area = ((StoreChangedEventArgs)e).Area;
+            if (!IsDisposed && _items == null && (area == "PurchaseOrders" || area == "Locks" || area == "All"))
+            {
+                RefreshData(false);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            DataStore.Changed -= Store_Changed;
+            base.Dispose(disposing);
         }
 
         // Shows the given objects, a column per public property.
