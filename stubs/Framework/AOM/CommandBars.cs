@@ -140,6 +140,14 @@ namespace BrariVan.Application.Framework.AOM
                 if (menuItem != null)
                 {
                     menuItem.ShortcutKeys = value;
+                    // Mono takes up an item's shortcut only when the item is added with it set.
+                    ToolStrip owner = menuItem.Owner;
+                    if (owner != null)
+                    {
+                        int index = owner.Items.IndexOf(menuItem);
+                        owner.Items.Remove(menuItem);
+                        owner.Items.Insert(index, menuItem);
+                    }
                 }
             }
         }

@@ -128,6 +128,16 @@ namespace BrariVan.Application.Framework.WinForms
         public void ResetComponentSettings()
         {
         }
+
+        // Mono's split button does not click its default item as .NET's does.
+        protected override void OnButtonClick(EventArgs e)
+        {
+            base.OnButtonClick(e);
+            if (DefaultItem != null && Type.GetType("Mono.Runtime") != null)
+            {
+                DefaultItem.PerformClick();
+            }
+        }
     }
 
     public class BrariVanNavBarItem : NavBarItem, ICommandObserver
@@ -181,7 +191,7 @@ namespace BrariVan.Application.Framework.WinForms
     public class BrariVanSearchToolStripPanel : BrariVanToolStripPanel
     {
         private readonly BrariVanToolStrip _toolStrip = new BrariVanToolStrip();
-        private readonly ToolStripTextBox _searchTextBox = new ToolStripTextBox { Name = "searchTextBox" };
+        private readonly ToolStripTextBox _searchTextBox = new SearchTextBox { Name = "searchTextBox" };
 
         public BrariVanSearchToolStripPanel(string settingsKey)
         {
@@ -209,6 +219,18 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         public EntitySearchItem SelectedEntitySearchItem { get; set; }
+
+        // Mono's host disposes its text box also when finalized (as the client ends), which fails.
+        private sealed class SearchTextBox : ToolStripTextBox
+        {
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
 
         private void Search()
         {
