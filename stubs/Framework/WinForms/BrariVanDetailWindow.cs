@@ -188,6 +188,7 @@ namespace BrariVan.Application.Framework.WinForms
                     panel.BindToData();
                 }
                 PostBindFormToData();
+                KeepNullsOnEmptyText(this);
                 CreateHandles(this);
                 _loaded = true;
                 SetControlsReadOnly(this);
@@ -315,6 +316,52 @@ namespace BrariVan.Application.Framework.WinForms
         private void OnWatchedPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             IsDirty = true;
+            ReadBindings(this, sender, e.PropertyName);
+        }
+
+        // An empty text leaves an empty (null) value as it is, so that validating an untouched
+        // control changes nothing (a change would rebind, and so reset, the other controls' edits).
+        private static void KeepNullsOnEmptyText(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    Binding bound = binding;
+                    bound.Parse += (sender, e) =>
+                    {
+                        BindingManagerBase manager = bound.BindingManagerBase;
+                        if (e.Value as string == string.Empty && manager != null && manager.Count > 0 && manager.Position >= 0)
+                        {
+                            PropertyDescriptor property = manager.GetItemProperties().Find(bound.BindingMemberInfo.BindingField, true);
+                            if (property != null && property.GetValue(manager.Current) == null)
+                            {
+                                e.Value = null;
+                            }
+                        }
+                    };
+                }
+                KeepNullsOnEmptyText(control);
+            }
+        }
+
+        // Mono's bindings miss some changes an object raises itself (a vendor pick filling the
+        // vendor fields): the controls bound to the changed property of that object read it again.
+        private static void ReadBindings(Control parent, object source, string propertyName)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    BindingManagerBase manager = binding.BindingManagerBase;
+                    if (manager != null && manager.Count > 0 && manager.Position >= 0 && manager.Current == source
+                        && binding.BindingMemberInfo.BindingField == propertyName)
+                    {
+                        binding.ReadValue();
+                    }
+                }
+                ReadBindings(control, source, propertyName);
+            }
         }
 
         private void OnWatchedListChanged(object sender, ListChangedEventArgs e)

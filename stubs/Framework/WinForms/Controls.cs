@@ -42,6 +42,17 @@ namespace BrariVan.Application.Framework.WinForms
             return false;
         }
 
+        // The caption over the editor (an auto-sized control would otherwise shrink to its caption);
+        // a memo keeps the height it has.
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+        {
+            Control editor = Controls[0];
+            TextBox memo = editor as TextBox;
+            int height = memo != null && memo.Multiline ? Math.Max(memo.Height, memo.PreferredSize.Height) : editor.PreferredSize.Height;
+            return new System.Drawing.Size(Math.Max(_label.PreferredWidth, editor.PreferredSize.Width) + Padding.Horizontal,
+                                           _label.PreferredHeight + height + Padding.Vertical);
+        }
+
         public string Caption
         {
             get { return _label.Text; }
@@ -466,6 +477,19 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanGroupBox : GroupBox
     {
+        // A filling child gives its preferred height, as on .NET (Mono measures the child's bounds,
+        // so an auto-sized box grows at every layout and covers what lies below it).
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+        {
+            foreach (Control child in Controls)
+            {
+                if (child.Dock == DockStyle.Fill)
+                {
+                    return new System.Drawing.Size(Width, child.PreferredSize.Height + child.Margin.Vertical + Height - DisplayRectangle.Height);
+                }
+            }
+            return base.GetPreferredSize(proposedSize);
+        }
     }
 
     public class BrariVanButton : Button
