@@ -12,11 +12,9 @@ namespace BrariVan.Application.Framework.WinForms
     public abstract class BrariVanLabeledControl : UserControl
     {
         private readonly Label _label = new Label();
-        private readonly Control _editor;
 
         protected BrariVanLabeledControl(Control editor)
         {
-            _editor = editor;
             _label.AutoSize = true;
             _label.Dock = DockStyle.Top;
             editor.Dock = DockStyle.Fill;
@@ -44,10 +42,15 @@ namespace BrariVan.Application.Framework.WinForms
             return false;
         }
 
-        // Mono sizes an AutoSize control of docked children to its caption alone: caption plus editor.
+        // The caption over the editor (an auto-sized control would otherwise shrink to its caption);
+        // a memo keeps the height it has.
         public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
         {
-            return new System.Drawing.Size(Width, _label.PreferredHeight + _editor.PreferredSize.Height);
+            Control editor = Controls[0];
+            TextBox memo = editor as TextBox;
+            int height = memo != null && memo.Multiline ? Math.Max(memo.Height, memo.PreferredSize.Height) : editor.PreferredSize.Height;
+            return new System.Drawing.Size(Math.Max(_label.PreferredWidth, editor.PreferredSize.Width) + Padding.Horizontal,
+                                           _label.PreferredHeight + height + Padding.Vertical);
         }
 
         public string Caption
@@ -483,6 +486,19 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanGroupBox : GroupBox
     {
+        // A filling child gives its preferred height, as on .NET (Mono measures the child's bounds,
+        // so an auto-sized box grows at every layout and covers what lies below it).
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+        {
+            foreach (Control child in Controls)
+            {
+                if (child.Dock == DockStyle.Fill)
+                {
+                    return new System.Drawing.Size(Width, child.PreferredSize.Height + child.Margin.Vertical + Height - DisplayRectangle.Height);
+                }
+            }
+            return base.GetPreferredSize(proposedSize);
+        }
     }
 
     public class BrariVanButton : Button

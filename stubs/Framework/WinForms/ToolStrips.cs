@@ -128,6 +128,16 @@ namespace BrariVan.Application.Framework.WinForms
         public void ResetComponentSettings()
         {
         }
+
+        // Mono's split button does not click its default item as .NET's does.
+        protected override void OnButtonClick(EventArgs e)
+        {
+            base.OnButtonClick(e);
+            if (DefaultItem != null && Type.GetType("Mono.Runtime") != null)
+            {
+                DefaultItem.PerformClick();
+            }
+        }
     }
 
     public class BrariVanNavBarItem : NavBarItem, ICommandObserver
@@ -201,8 +211,6 @@ namespace BrariVan.Application.Framework.WinForms
             _toolStrip.SettingsKey = settingsKey;
             _toolStrip.Items.AddRange(new ToolStripItem[] { _searchTextBox, searchButton });
             Controls.Add(_toolStrip);
-            // Mono's finalizer of a text box host lays out its strip and fails when the run ends.
-            GC.SuppressFinalize(_searchTextBox);
         }
 
         public override BrariVanToolStrip ToolStrip
@@ -224,12 +232,22 @@ namespace BrariVan.Application.Framework.WinForms
             dialog.Show();
         }
 
-        // Mono lays a tool strip text box out at its preferred width, which is 0: it asks for the box's own size.
+        // Mono lays a tool strip text box out at its preferred width, which is 0: it asks for the
+        // box's own size. Mono's host also disposes its text box when finalized (as the client
+        // ends), which fails: only a real Dispose disposes it.
         private sealed class SearchTextBox : ToolStripTextBox
         {
             public override System.Drawing.Size GetPreferredSize(System.Drawing.Size constrainingSize)
             {
                 return Control.Size;
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing)
+                {
+                    base.Dispose(true);
+                }
             }
         }
     }
