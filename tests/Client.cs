@@ -6,6 +6,7 @@ using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Application.TechnicianClient.AddIn.Inventory;
 using BrariVan.Application.TechnicianClient.AddIn.Purchasing;
+using BrariVan.Core.BOM.Purchasing;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Security;
 
@@ -78,6 +79,29 @@ namespace Purchasing.Tests
         public static PurchasingBrowsePanel Browser
         {
             get { return (PurchasingBrowsePanel)Explorer.BrowseControl; }
+        }
+
+        /// <summary>
+        /// Stores a new order through the service, as another session of the client would, after
+        /// <paramref name="fill"/> has set it up; the stored order holds no lock.
+        /// </summary>
+        public static PurchaseOrder StoreOrder(Action<DBSession, PurchaseOrder> fill)
+        {
+            DBSession session = DBSession.OpenNew(TDE.Credentials);
+            try
+            {
+                using (session.Connect())
+                {
+                    PurchaseOrder order = Module.Service.BuildPurchaseOrder(session, false);
+                    fill(session, order);
+                    Module.Service.PersistPurchaseOrder(session, order);
+                    return order;
+                }
+            }
+            finally
+            {
+                session.Close();
+            }
         }
 
         /// <summary>Selects the grid rows of these order ids, as a user's clicks would.</summary>

@@ -46,14 +46,7 @@ namespace Purchasing.Tests
         // Stores an order through the service as another session would; returns its id.
         private static int StoreOrder(string number)
         {
-            using (DBSession session = DBSession.OpenNew(Client.Administrator).Connect())
-            {
-                PurchaseOrder order = Client.Module.Service.BuildPurchaseOrder(session, false);
-                order.Number = number;
-                Client.Module.Service.PersistPurchaseOrder(session, order);
-                Client.Module.Service.UnlockPurchaseOrder(session, order);
-                return order.Id;
-            }
+            return Client.StoreOrder((session, order) => order.Number = number).Id;
         }
 
         private static ToolStripItem ToolItem(Control root, string name)

@@ -157,15 +157,13 @@ namespace Purchasing.Tests
 
         private static int StoreOrder(params int[] quantities)
         {
-            DBSession session = DBSession.OpenNew(TDE.Credentials).Connect();
-            PurchaseOrder order = Client.Module.Service.BuildPurchaseOrder(session, false);
-            foreach (int quantity in quantities)
+            return Client.StoreOrder((session, order) =>
             {
-                Client.Module.Service.AddLineItem(session, order, TonerId).Quantity = quantity;
-            }
-            Client.Module.Service.PersistPurchaseOrder(session, order);
-            session.Close();
-            return order.Id;
+                foreach (int quantity in quantities)
+                {
+                    Client.Module.Service.AddLineItem(session, order, TonerId).Quantity = quantity;
+                }
+            }).Id;
         }
 
         private static PurchaseOrderDetailWindow Window()

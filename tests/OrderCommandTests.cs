@@ -22,26 +22,14 @@ namespace Purchasing.Tests
         // Stores an order through the service (vendor Acme, with one line of master item 1 when asked).
         private static PurchaseOrder Store(bool withItem)
         {
-            DBSession session = DBSession.OpenNew(TDE.Credentials);
-            try
+            return Client.StoreOrder((session, order) =>
             {
-                using (session.Connect())
+                order.VendorInformation.Vendor = new VendorInfo(1, "Acme Office Supply");
+                if (withItem)
                 {
-                    BrariVan.Business.Purchasing.Purchasing service = Client.Module.Service;
-                    PurchaseOrder order = service.BuildPurchaseOrder(session, true);
-                    order.VendorInformation.Vendor = new VendorInfo(1, "Acme Office Supply");
-                    if (withItem)
-                    {
-                        service.AddLineItem(session, order, 1).Quantity = 3;
-                    }
-                    service.PersistPurchaseOrder(session, order);
-                    return order;
+                    Client.Module.Service.AddLineItem(session, order, 1).Quantity = 3;
                 }
-            }
-            finally
-            {
-                session.Close();
-            }
+            });
         }
 
         private static void HoldAsOtherUser(int id)

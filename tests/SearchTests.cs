@@ -16,18 +16,8 @@ namespace Purchasing.Tests
         // Stores an order for the seed vendor of that name through the service.
         private static PurchaseOrder StoreOrder(string vendorName)
         {
-            DBSession session = DBSession.OpenNew(TDE.Credentials);
-            try
-            {
-                PurchaseOrder order = Client.Module.Service.BuildPurchaseOrder(session, false);
-                order.VendorInformation.Vendor = session.Store.Vendors.Single(v => v.Name == vendorName).ToVendorInfo();
-                Client.Module.Service.PersistPurchaseOrder(session, order);
-                return order;
-            }
-            finally
-            {
-                session.Close();
-            }
+            return Client.StoreOrder((session, order) =>
+                order.VendorInformation.Vendor = session.Store.Vendors.Single(v => v.Name == vendorName).ToVendorInfo());
         }
 
         private static ModuleSearchDialog OpenedSearchDialog()

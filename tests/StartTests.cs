@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.TechnicianClient.AddIn.Purchasing;
@@ -24,6 +25,25 @@ namespace Purchasing.Tests
             MenuBarItem newOrder = console.MenuBar["File"]["File.New"]["File.NewOrder"];
             Assert.Equal(Keys.Control | Keys.Shift | Keys.P, newOrder.ShortcutKeys);
             Assert.IsType<PurchasingExplorer>(TDE.ActiveExplorer);
+        }
+
+        [Fact]
+        public void SelectingStoredOrdersInTheGridEnablesTheirCommands()
+        {
+            ApplicationConsole console = Client.Start();
+            int id = Client.StoreOrder((session, order) => { }).Id;
+            ToolStripItem open = (ToolStripItem)console.MenuBar["File"]["Edit.Open"].WindowsTag;
+            ToolStripItem delete = (ToolStripItem)console.MenuBar["Edit"]["Edit.Delete"].WindowsTag;
+
+            Assert.Equal(new object[] { id }, Client.Browser.PurchaseOrderGrid.GridControl.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ID"].Value));
+            Assert.False(open.Enabled);
+            Client.Select(id);
+            Assert.True(open.Enabled);
+            Assert.True(delete.Enabled);
+            Client.Select();
+            Assert.False(delete.Enabled);
+            ToolStripMenuItem view = (ToolStripMenuItem)console.MenuBar["View"].WindowsTag;
+            Assert.Contains(view.DropDownItems.Cast<ToolStripItem>(), item => item == console.MenuBar["View"]["View.Toolbars"].WindowsTag);
         }
 
         [Fact]
