@@ -160,6 +160,7 @@ namespace Purchasing.Tests
             Assert.NotNull(DataStore.Current.FindPurchaseOrder(order.Id));
             Assert.Equal(new[] { order.Id }, GridIds());
         }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
