@@ -64,19 +64,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             get { return _rootDescriptors; }
         }
 
-        public ConfigurationPanelDescriptor FindConfigurationPanelDescriptor(string panelName)
-        {
-            foreach (ConfigurationPanelDescriptor root in _rootDescriptors)
-            {
-                ConfigurationPanelDescriptor found = root.Find(panelName);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
         public override void LoadModules()
         {
             AdministrationModule = (AdministrationModule)AddModule(new AdministrationModule(this));

@@ -64,24 +64,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         {
             get { return _children; }
         }
-
-        // The descriptor named panelName in this descriptor's tree, or null.
-        public ConfigurationPanelDescriptor Find(string panelName)
-        {
-            if (PanelName == panelName)
-            {
-                return this;
-            }
-            foreach (ConfigurationPanelDescriptor child in _children)
-            {
-                ConfigurationPanelDescriptor found = child.Find(panelName);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
     }
 
     public class ConfigurationPanelChangedEventArgs : EventArgs
@@ -108,10 +90,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         public event EventHandler<ConfigurationPanelChangedEventArgs> PanelChanged;
 
         public bool IsDirty { get; private set; }
-        public string Title { get { return _title; } }
-        public Image LargeImage { get { return _largeImage; } }
-        public Icon SmallIcon { get { return _smallIcon; } }
-        public int HelpContextId { get { return _helpContextId; } }
 
         // Metadata leaves of the designer; kept only (no texts are applied).
         public MetadataIdCollection MetadataIds

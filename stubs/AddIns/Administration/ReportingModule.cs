@@ -296,11 +296,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             CancelButton = cancelButton;
         }
 
-        public IList<string> ReportKeys
-        {
-            get { return _keys; }
-        }
-
         public string SelectedReportKey
         {
             get { return _list.SelectedIndex >= 0 ? _keys[_list.SelectedIndex] : null; }

@@ -49,11 +49,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
 
         public EntitySearchItem EntitySearchItem { get; set; }
 
-        public ComboBox ComboBox
-        {
-            get { return _comboBox; }
-        }
-
         // The chosen UserInfo; setting one that matches a listed user by full name selects that user.
         public object SelectedItem
         {

@@ -15,13 +15,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     // Registered by the example like the other add-ins; its commands are loaded by the modules that use them.
     public sealed class InventoryAddIn : ApplicationAddIn
     {
-        public static readonly string Key = typeof(InventoryAddIn).FullName;
-
-        public static InventoryAddIn Instance
-        {
-            get { return TDE.AddIns[Key] as InventoryAddIn; }
-        }
-
         public override int NameMetadataId
         {
             get { return 4; }
