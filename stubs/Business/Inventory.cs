@@ -1,34 +1,7 @@
-// Stand-in for the inventory business service (master items): working replacement. Looks master items up in the store and hands out copies.
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using BrariVan.Core.BOM.Inventory;
-using BrariVan.Core.DataAccess;
-
+// Stand-in for the inventory business service: plain stand-in. Holds the namespace the add-in imports; nothing in it is called.
 namespace BrariVan.Business.Inventory
 {
     public class MasterItemService
     {
-        public MasterItem GetMasterItem(DBSession session, int id)
-        {
-            MasterItem item = session.Store.FindMasterItem(id);
-            return item == null ? null : item.Clone();
-        }
-
-        // Items whose part number or name contains the text (case-insensitive); all items for an empty text.
-        public IList<MasterItem> FindMasterItems(DBSession session, string text)
-        {
-            return session.Store.MasterItems
-                .Where(item => string.IsNullOrEmpty(text)
-                    || Contains(item.PartNumber, text)
-                    || Contains(item.Name, text))
-                .Select(item => item.Clone())
-                .ToList();
-        }
-
-        private static bool Contains(string value, string text)
-        {
-            return value != null && value.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0;
-        }
     }
 }

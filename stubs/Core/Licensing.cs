@@ -11,7 +11,6 @@ namespace BrariVan.Core.Licensing
     public static class LicenseItemNameKey
     {
         public const string Attachments = "Attachments";
-        public const string SoftwareLicenseManagement = "SoftwareLicenseManagement";
     }
 
     // The licence the host would hand out; the host stand-in never has one.

@@ -62,12 +62,8 @@ namespace BrariVan.Core.Security
 
 namespace BrariVan.Core.Security.Authorization
 {
-    // The authorization rule in one place: the credentials must hold the operation's right.
+    // Holds the namespace the add-in imports; nothing in it is called.
     public static class AuthorizationCheck
     {
-        public static bool IsAuthorized(Credentials credentials, SecurableOperation operation)
-        {
-            return credentials != null && operation != null && credentials.HasRight(operation.Name);
-        }
     }
 }

@@ -54,10 +54,6 @@ namespace BrariVan.Core.BOM.Administration
     // A user as other objects refer to it (requestor of an order). Equal when Id and user name match.
     public class UserInfo
     {
-        public UserInfo()
-        {
-        }
-
         public UserInfo(int id, string userName, string fullName, string email)
         {
             Id = id;
@@ -203,14 +199,6 @@ namespace BrariVan.Core.BOM.Administration
 
         public VendorInfoCollection()
         {
-        }
-
-        public VendorInfoCollection(IEnumerable<VendorInfo> items)
-        {
-            foreach (VendorInfo item in items)
-            {
-                Add(item);
-            }
         }
 
         public bool SupportsSorting

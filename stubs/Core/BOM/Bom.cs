@@ -56,11 +56,6 @@ namespace BrariVan.Core.BOM
         public IdCollection()
         {
         }
-
-        public IdCollection(IEnumerable<int> ids)
-            : base(ids)
-        {
-        }
     }
 
     // One user-defined field slot; controls bind to Value.

@@ -30,11 +30,6 @@ namespace BrariVan.Core.BOM.Common
 
         public DateTime AddedDate { get; set; }
 
-        public int Size
-        {
-            get { return Content == null ? 0 : Content.Length; }
-        }
-
         public AttachmentInfo Clone()
         {
             return new AttachmentInfo

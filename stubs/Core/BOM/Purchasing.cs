@@ -315,10 +315,6 @@ namespace BrariVan.Core.BOM.Purchasing
 
     public class PurchaseOrderInfo
     {
-        public PurchaseOrderInfo()
-        {
-        }
-
         public PurchaseOrderInfo(int id, string number)
         {
             Id = id;
