@@ -11,9 +11,7 @@ namespace DevExpress.Utils
     public enum HorzAlignment
     {
         Default,
-        Near,
-        Center,
-        Far
+        Near
     }
 }
 
@@ -34,7 +32,6 @@ namespace DevExpress.XtraNavBar
     public enum NavBarGroupStyle
     {
         Default,
-        LargeIconsText,
         SmallIconsText
     }
 

@@ -16,11 +16,6 @@ namespace BrariVan.Utility.Common
             return this;
         }
 
-        public TimeSpan Elapsed
-        {
-            get { return _watch.Elapsed; }
-        }
-
         public double ElapsedSeconds()
         {
             return Math.Round(_watch.Elapsed.TotalSeconds, 3);

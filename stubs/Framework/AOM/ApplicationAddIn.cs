@@ -100,11 +100,6 @@ namespace BrariVan.Application.Framework.AOM
             get { return _addIns.Find(a => a.AddInKey == key); }
         }
 
-        public int Count
-        {
-            get { return _addIns.Count; }
-        }
-
         internal void Add(ApplicationAddIn addIn)
         {
             ApplicationAddIn existing = this[addIn.AddInKey];

@@ -90,11 +90,6 @@ namespace BrariVan.Application.Framework.AOM
             get { return _toolStripContainer; }
         }
 
-        public IExplorer ActiveExplorer
-        {
-            get { return _activeExplorer; }
-        }
-
         public string StatusText
         {
             get { return _statusLabel.Text; }

@@ -69,11 +69,6 @@ namespace BrariVan.Application.Framework.AOM
 
         public SecurableOperationCollection SecureableOperations { get; set; }
 
-        internal bool IsInitialized
-        {
-            get { return _initialized; }
-        }
-
         public void Initialize()
         {
             if (_initialized)

@@ -65,11 +65,6 @@ namespace BrariVan.Application.Framework.WinForms
             get { return _explorerCommandObservers; }
         }
 
-        public bool IsActive
-        {
-            get { return _active; }
-        }
-
         public abstract UserControl BrowseControl { get; }
 
         public abstract UserControl NavigationBarPanel { get; }
@@ -149,11 +144,6 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 TDE.ActiveExplorer = null;
             }
-        }
-
-        public void Close()
-        {
-            CloseCore();
         }
 
         public void Dispose()

@@ -41,11 +41,6 @@ namespace BrariVan.Application.Framework.AOM
             }
         }
 
-        public int Count
-        {
-            get { return _commands.Count; }
-        }
-
         // A command with the name of one already added replaces it.
         public void Add(ApplicationCommand command)
         {
@@ -107,11 +102,6 @@ namespace BrariVan.Application.Framework.AOM
                     observers.Add(this);
                 }
             }
-        }
-
-        public ApplicationCommand Command
-        {
-            get { return _command; }
         }
 
         public void Add(ICommandObserver observer)

@@ -81,11 +81,6 @@ namespace BrariVan.Application.Framework.AOM
             get { return _items.Find(i => i.Module.Name == moduleName); }
         }
 
-        public NavigationBarItem SelectedItem
-        {
-            get { return _selectedItem; }
-        }
-
         public void Add(NavigationBarItem item)
         {
             _items.Add(item);

@@ -65,11 +65,6 @@ namespace BrariVan.Application.Framework.WinForms
             _metadataMap.Set(component, metadataId);
         }
 
-        public int GetMetadataId(object component)
-        {
-            return _metadataMap.Get(component, _metadataIds);
-        }
-
         public virtual void Help()
         {
             TDE.ShowStatus("Help " + HelpContextId);

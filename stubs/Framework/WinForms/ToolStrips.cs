@@ -37,10 +37,6 @@ namespace BrariVan.Application.Framework.WinForms
     {
         private readonly MetadataIdCollection _metadataIds = new MetadataIdCollection();
 
-        public BrariVanContextMenuStrip()
-        {
-        }
-
         public BrariVanContextMenuStrip(IContainer container)
             : base(container)
         {
@@ -92,11 +88,6 @@ namespace BrariVan.Application.Framework.WinForms
     public class BrariVanToolStripMenuItem : ToolStripMenuItem, ICommandObserver
     {
         public BrariVanToolStripMenuItem()
-        {
-        }
-
-        public BrariVanToolStripMenuItem(string text)
-            : base(text)
         {
         }
 
