@@ -88,7 +88,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 			{
 				// Unlocks the source unless an editor holds it, and clears it so a reused instance
 				// reloads next time; runs even on failure or cancel.
-				if (!IsPurchaseOrderOpenInAnEditor(_sourcePurchaseOrder))
+				if (_sourcePurchaseOrder != null && !IsPurchaseOrderOpenInAnEditor(_sourcePurchaseOrder))
 				{
 					PurchasingAddIn.Instance.PurchasingModule.Unlock(_sourcePurchaseOrder);
 				}

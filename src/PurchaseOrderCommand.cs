@@ -246,14 +246,14 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 		}
 
 		/// <summary>
-		/// Every argument must be a boxed int, or the cast throws. The list is built from
-		/// ArgumentList.Count before the null test, so a null ArgumentList throws there.
+		/// Every argument must be a boxed int, or the cast throws. A null ArgumentList gives an
+		/// empty list.
 		/// </summary>
 		protected List<int> ArgumentPurchaseOrderIds
 		{
 			get
 			{
-				List<int> result = new List<int>(ArgumentList.Count);
+				List<int> result = new List<int>();
 				if (ArgumentList != null && ArgumentList.Count > 0)
 				{
 					foreach (object id in ArgumentList)
@@ -368,6 +368,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 			{
 				using (session = session.Connect())
 				{
+					session.Attach(purchaseOrder);
 					session.SaveChanges();
 					//Notify anyone else about this update
 					PurchasingAddIn.Instance.PurchasingModule.Events.PurchaseOrderUpdated(this, new PurchaseOrderChangeEventArgs(purchaseOrder, EditableObjectChangeType.AfterUpdate));

@@ -99,7 +99,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
                 case 1:
                     // One match counts as a duplicate only if it is a different order; the order
                     // being edited finds itself once it has been saved with this number.
-                    isDuplicate = ((PurchaseOrder)ParentEditableObject).Id != purchaseOrders[0].Id;
+                    isDuplicate = _purchaseOrder == null || _purchaseOrder.Id != purchaseOrders[0].Id;
                     break;
                 // Two or more orders already share the number, so at least one of them is another
                 // order whatever this order's Id is.

@@ -365,10 +365,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.purchaseOrderDetailStatusLabel});
             this.statusStrip.Location = new System.Drawing.Point(0, 0);
-            metadataLeaf1.ComponentName = null;
-            metadataLeaf1.Id = -1;
-            metadataLeaf1.ThisComponent = this.purchaseOrderDetailStatusLabel;
-            this.statusStrip.MetadataIds.Add(metadataLeaf1);
+            metadataLeaf4.ComponentName = null;
+            metadataLeaf4.Id = -1;
+            metadataLeaf4.ThisComponent = this.purchaseOrderDetailStatusLabel;
+            this.statusStrip.MetadataIds.Add(metadataLeaf4);
             this.statusStrip.Name = "statusStrip";
             this.statusStrip.Size = new System.Drawing.Size(742, 22);
             this.statusStrip.TabIndex = 0;
@@ -435,7 +435,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             this.HelpContextId = 4503;
             this.MainMenuStrip = this.purchaseOrderDetailMainMenu;
             metadataContainer1.ComponentName = "statusStrip";
-            metadataContainer1.MetadataIds.Add(metadataLeaf1);
+            metadataContainer1.MetadataIds.Add(metadataLeaf4);
             metadataContainer1.ThisComponent = this.statusStrip;
             metadataContainer2.ComponentName = "purchaseOrderDetailMainMenu";
             metadataContainer2.MetadataIds.Add(metadataLinkableContainer1);
@@ -444,9 +444,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             metadataContainer2.MetadataIds.Add(metadataLinkableContainer4);
             metadataContainer2.ThisComponent = this.purchaseOrderDetailMainMenu;
             metadataContainer3.ComponentName = "PurchaseOrderDetailHeaderPanel";
+            metadataContainer3.MetadataIds.Add(metadataLeaf1);
             metadataContainer3.MetadataIds.Add(metadataLeaf2);
             metadataContainer3.MetadataIds.Add(metadataLeaf3);
-            metadataContainer3.MetadataIds.Add(metadataLeaf4);
             metadataContainer3.ThisComponent = this.puchaseOrderDetailHeaderPanel;
             this.MetadataIds.Add(metadataContainer1);
             this.MetadataIds.Add(metadataContainer2);

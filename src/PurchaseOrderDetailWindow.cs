@@ -172,8 +172,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             // Set our helper properties so we have a typed view of the incoming objects
             PurchaseOrder = editableObject as PurchaseOrder;
             // The number is captured once, before any edit, so Persist can tell whether the user
-            // renamed the PO. Nothing shown here refreshes it after a save, so later saves in the
-            // same window compare against this first value. The cast above yields null for
+            // renamed the PO; Persist refreshes it after each save. The cast above yields null for
             // anything that is not a PurchaseOrder, and this line then throws.
             _originalPONumber = PurchaseOrder.Number;
             // hold on to editable object change type to determine the dirtiness of the purchase order
@@ -536,7 +535,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
                     _service.PersistPurchaseOrder(dbsession, PurchaseOrder);
                     // The commit happens before the lock is taken again, so the saved order stays
                     // locked for this window while editing continues.
-                    DBSession.CommitTransaction();
+                    dbsession.CommitTransaction();
+                    _originalPONumber = PurchaseOrder.Number;
                     _service.LockPurchaseOrder(dbsession, PurchaseOrder);
 
                     // synchronize attachments between PO and DB. Note that this should not persist 

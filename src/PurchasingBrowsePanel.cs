@@ -169,7 +169,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             this._purchasingExplorer.ExplorerCommandObservers["CopyPurchaseOrderCommand"].Add(this.copyOrderToolStripMenuItem);
         }
 
-        public new void Dispose()
+        private void UnsubscribeFromEvents()
 	    {
             // Unsubscribe from events.
 			this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderChange -= new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrderChange);
@@ -178,7 +178,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 			this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderUpdate -= new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrdersUpdate);
 			this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderDelete -= new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrderDelete);
             this._purchaseOrderGrid.Previewing -= new EventHandler<PreviewEventArgs>(this.purchaseOrderGrid_Previewing);
-            base.Dispose();
 	    }
 
 		#region Event Handlers
@@ -371,6 +370,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            // Only a panel built for a running TDE subscribed to the module's events.
+            if (disposing && this._purchasingExplorer != null)
+            {
+                this.UnsubscribeFromEvents();
             }
             base.Dispose(disposing);
         }

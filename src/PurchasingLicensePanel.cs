@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 using BrariVan.Application.Framework.AOM;
@@ -107,7 +108,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
         }
 
         /// <summary>
-        /// This method updates the grid by searching for another set of software licenses.  If their count differs from the prior
+        /// This method updates the grid by searching for another set of software licenses.  If that set differs from the prior
         /// set, then the Grid is re-initialized.
         /// </summary>
         private void UpdateLicenses()
@@ -121,10 +122,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
                 using (DBSession dbSession = ParentDBSession.Connect())
                 {
                     SoftwareLicenseCollection newLicenses = PurchasingAddIn.Instance.PurchasingModule.Service.FindSoftwareLicenses(dbSession, _purchaseOrder.Number);        
-                    // Only the count is compared: a changed set of licenses with the same count
-                    // leaves the old collection and grid untouched, and any count change rebinds
-                    // the grid to the new collection.
-                    if (newLicenses.Count != _licenses.Count)
+                    // An unchanged set of licenses (the same ids in the same order) leaves the old
+                    // collection and grid untouched; any other set rebinds the grid to the new
+                    // collection.
+                    if (newLicenses.Count != _licenses.Count || !newLicenses.Select(license => license.Id).SequenceEqual(_licenses.Select(license => license.Id)))
                     {
                         _licenses = newLicenses;
                         licenseGrid.InitializeGrid(TDE.Credentials, _licenses);

@@ -219,10 +219,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 		private void okButton_Click(object sender, EventArgs e)
 		{
 			int numOfLicenses;
-			// The method and count are copied only when the licence box is enabled and the count
-			// text parses as an integer. Otherwise the values already bound to the line item stay
-			// as they are.
-			if (this.createSoftwareLicenseCheckBox.Enabled && int.TryParse(this.licenseCountTextBox.Text, out numOfLicenses))
+			// The method and count are copied only when the licence box is enabled and either a
+			// single licence is chosen or the count text parses as an integer. Otherwise the values
+			// already bound to the line item stay as they are.
+			if (this.createSoftwareLicenseCheckBox.Enabled && (int.TryParse(this.licenseCountTextBox.Text, out numOfLicenses) || this.singleLicenseRadioButton.Checked))
 			{
 				this._lineItem.LicenseCreationMethod = this.singleLicenseRadioButton.Checked ? LicenseCreationMethod.SingleLicense : LicenseCreationMethod.BundleLicense;
 				// A single licence always counts as one, whatever text is in the count box.

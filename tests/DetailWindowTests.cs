@@ -87,6 +87,7 @@ namespace Purchasing.Tests
             Client.Explorer.ExecuteCommand("NewPurchaseOrder");
             PurchaseOrderDetailWindow window = Window();
             PurchaseOrder order = window.PurchaseOrder;
+            Assert.Equal(2897, Find<PurchaseOrderDetailHeaderPanel>(window, "puchaseOrderDetailHeaderPanel").MetadataIds.Single(leaf => leaf.ComponentName == "requestorSearchControl").Id);
             Assert.EndsWith(" - New", window.Text);
             Assert.Equal("1001", order.Number);
 

@@ -94,5 +94,50 @@ namespace Purchasing.Tests
                 Assert.Equal(4, Client.Module.Service.FindSoftwareLicenses(window.DBSession, order.Number).Count);
             }
         }
+
+        [Fact]
+        public void TheLicencePanelFollowsADifferentSetOfLicencesOfTheSameCount()
+        {
+            PurchaseOrderDetailWindow window = NewOrderWindow();
+            PurchaseOrder other = Client.StoreOrder((session, o) =>
+            {
+                LineItem line = Client.Module.Service.AddLineItem(session, o, 5);
+                line.Quantity = 1;
+                line.ItemsReceivedCount = 1;
+            });
+            using (Form host = new Form())
+            {
+                PurchasingLicensePanel panel = Host(host, new PurchasingLicensePanel(window));
+                BrariVanGrid grid = (BrariVanGrid)panel.Controls.Find("licenseGrid", true).Single();
+                LineItem line = Client.Module.Service.AddLineItem(window.DBSession, window.PurchaseOrder, 5);
+                line.CurrentItemReceiveCount = 1;
+                Assert.True(window.Save());
+                Assert.Equal(window.PurchaseOrder.Number, grid.ActiveView.GetDataRow(0)["PurchaseOrderNumber"]);
+
+                window.PurchaseOrder.Number = other.Number;
+                line.Quantity = 2;
+
+                Assert.Equal(other.Number, grid.ActiveView.GetDataRow(0)["PurchaseOrderNumber"]);
+            }
+        }
+
+        [Fact]
+        public void ChoosingASingleLicenceInTheLineDialogWithABlankCountSetsOneLicence()
+        {
+            PurchaseOrderDetailWindow window = NewOrderWindow();
+            LineItem line = Client.Module.Service.AddLineItem(window.DBSession, window.PurchaseOrder, 5);
+            line.LicenseCreationMethod = LicenseCreationMethod.BundleLicense;
+            line.LicenseCount = null;
+            Client.DialogActions.Enqueue(form =>
+            {
+                ((RadioButton)form.Controls.Find("singleLicenseRadioButton", true).Single()).Checked = true;
+                ((Button)form.Controls.Find("okButton", true).Single()).PerformClick();
+            });
+
+            ((ToolStrip)window.Controls.Find("itemsToolStrip", true).Single()).Items["openItemButton"].PerformClick();
+
+            Assert.Equal(LicenseCreationMethod.SingleLicense, line.LicenseCreationMethod);
+            Assert.Equal(1, line.LicenseCount);
+        }
     }
 }

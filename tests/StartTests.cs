@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.TechnicianClient.AddIn.Purchasing;
+using BrariVan.Core.BOM.Purchasing;
 using BrariVan.Core.Security;
 using Xunit;
 
@@ -44,6 +45,22 @@ namespace Purchasing.Tests
             Assert.False(delete.Enabled);
             ToolStripMenuItem view = (ToolStripMenuItem)console.MenuBar["View"].WindowsTag;
             Assert.Contains(view.DropDownItems.Cast<ToolStripItem>(), item => item == console.MenuBar["View"]["View.Toolbars"].WindowsTag);
+        }
+
+        [Fact]
+        public void ABrowsePanelDisposedWithItsFormNoLongerFollowsTheModulesEvents()
+        {
+            Client.Start();
+            PurchasingBrowsePanel panel = new PurchasingBrowsePanel(Client.Explorer);
+            using (Form form = new Form())
+            {
+                form.Controls.Add(panel);
+            }
+            PurchaseOrder order = Client.StoreOrder((session, o) => { });
+
+            Client.Module.Events.PurchaseOrderUpdated(null, new PurchaseOrderChangeEventArgs(order, EditableObjectChangeType.AfterUpdate));
+            Assert.Equal(0, panel.PurchaseOrderGrid.ActiveView.RowCount);
+            Assert.Equal(1, Client.Browser.PurchaseOrderGrid.ActiveView.RowCount);
         }
 
         [Fact]

@@ -144,7 +144,6 @@ namespace BrariVan.Business.Purchasing
 
             bool licensesCreated = CreateLicenses(store, order, previous);
             store.StorePurchaseOrder(order);
-            session.MarkSavedIfAttached(order);
             store.NotifyChanged("PurchaseOrders");
             if (licensesCreated)
             {

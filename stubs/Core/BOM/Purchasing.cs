@@ -515,6 +515,9 @@ namespace BrariVan.Core.BOM.Purchasing
         // Counts every change to the order or its parts (a session saves only changed orders).
         internal int ChangeVersion { get; private set; }
 
+        // ChangeVersion when the store last read or wrote the order.
+        internal int SavedVersion { get; set; }
+
         public PurchaseOrder Clone()
         {
             PurchaseOrder clone = new PurchaseOrder();

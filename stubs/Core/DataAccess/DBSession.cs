@@ -9,8 +9,8 @@ namespace BrariVan.Core.DataAccess
 {
     public sealed class DBSession : IDisposable
     {
-        // Attached orders with their change count when attached (SaveChanges writes the changed ones).
-        private readonly List<KeyValuePair<PurchaseOrder, int>> _attached = new List<KeyValuePair<PurchaseOrder, int>>();
+        // Attached orders (SaveChanges writes the ones changed since the store last read or wrote them).
+        private readonly List<PurchaseOrder> _attached = new List<PurchaseOrder>();
         private DataStore _snapshot;
         private int _transactionDepth;
 
@@ -111,55 +111,37 @@ namespace BrariVan.Core.DataAccess
             PurchaseOrder order = bomObject as PurchaseOrder;
             if (order != null && !IsAttached(order))
             {
-                _attached.Add(new KeyValuePair<PurchaseOrder, int>(order, order.ChangeVersion));
+                _attached.Add(order);
             }
         }
 
         public void Detach(object bomObject)
         {
-            _attached.RemoveAll(pair => ReferenceEquals(pair.Key, bomObject));
+            _attached.RemoveAll(order => ReferenceEquals(order, bomObject));
         }
 
         public bool IsAttached(object bomObject)
         {
-            return _attached.Any(pair => ReferenceEquals(pair.Key, bomObject));
+            return _attached.Any(order => ReferenceEquals(order, bomObject));
         }
 
-        // Writes the attached orders changed since they were attached back to the store (orders no
-        // longer stored, e.g. deleted, are skipped).
+        // Writes the attached orders changed since the store last read or wrote them back to the
+        // store (orders no longer stored, e.g. deleted, are skipped).
         public void SaveChanges()
         {
             EnsureOpen();
             bool written = false;
-            for (int i = 0; i < _attached.Count; i++)
+            foreach (PurchaseOrder order in _attached)
             {
-                PurchaseOrder order = _attached[i].Key;
-                if (order.ChangeVersion == _attached[i].Value)
-                {
-                    continue;
-                }
-                if (order.Id > 0 && Store.FindPurchaseOrder(order.Id) != null)
+                if (order.ChangeVersion != order.SavedVersion && order.Id > 0 && Store.FindPurchaseOrder(order.Id) != null)
                 {
                     Store.StorePurchaseOrder(order);
                     written = true;
                 }
-                _attached[i] = new KeyValuePair<PurchaseOrder, int>(order, order.ChangeVersion);
             }
             if (written)
             {
                 Store.NotifyChanged("PurchaseOrders");
-            }
-        }
-
-        // Records that the attached order's current state is what the store holds.
-        internal void MarkSavedIfAttached(PurchaseOrder order)
-        {
-            for (int i = 0; i < _attached.Count; i++)
-            {
-                if (ReferenceEquals(_attached[i].Key, order))
-                {
-                    _attached[i] = new KeyValuePair<PurchaseOrder, int>(order, order.ChangeVersion);
-                }
             }
         }
 

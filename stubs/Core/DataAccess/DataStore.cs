@@ -123,6 +123,7 @@ namespace BrariVan.Core.DataAccess
                     order.Attachments.Add(file.Clone());
                 }
             }
+            order.SavedVersion = order.ChangeVersion;
             return order;
         }
 
@@ -144,6 +145,7 @@ namespace BrariVan.Core.DataAccess
                 PurchaseOrders.Add(stored);
             }
             Attachments[order.Id] = order.Attachments.Select(a => a.Clone()).ToList();
+            order.SavedVersion = order.ChangeVersion;
         }
 
         public MasterItem FindMasterItem(int id)
