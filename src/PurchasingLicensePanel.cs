@@ -125,7 +125,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
                     // An unchanged set of licenses (the same ids in the same order) leaves the old
                     // collection and grid untouched; any other set rebinds the grid to the new
                     // collection.
-                    if (newLicenses.Count != _licenses.Count || !newLicenses.Select(license => license.Id).SequenceEqual(_licenses.Select(license => license.Id)))
+                    if (!newLicenses.Select(license => license.Id).SequenceEqual(_licenses.Select(license => license.Id)))
                     {
                         _licenses = newLicenses;
                         licenseGrid.InitializeGrid(TDE.Credentials, _licenses);
