@@ -196,22 +196,22 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 		{
 			ILocalizer localizer = PurchasingAddIn.Instance.Localizer;
 			StringBuilder ponumbers = new StringBuilder();
-			PurchaseOrderInfo purchaseOrder;
+			PurchaseOrderInfo purchaseOrderInfo;
 			foreach (int poId in SelectedPurchaseOrderIds)
 			{
-				purchaseOrder = PurchasingAddIn.Instance.PurchasingModule.Service.GetPurchaseOrderInfo(dbSession, poId);
+				purchaseOrderInfo = PurchasingAddIn.Instance.PurchasingModule.Service.GetPurchaseOrderInfo(dbSession, poId);
 
 				if (ponumbers.Length > 0)
 				{
 					ponumbers.Append(", ");
 				}
-				ponumbers.Append(purchaseOrder.Number);
+				ponumbers.Append(purchaseOrderInfo.Number);
 			}
 			// The localized prompt must have a {0} placeholder for the comma-joined order numbers,
 			// for example "1001, 1002".
 			string message = string.Format(localizer.GetLabelLocalized(DeletePOPromptMetaDataId), ponumbers);
-			string details = localizer.GetLabelLocalized(DeletePODialogCaptionMetaDataId);
-			DialogResult result = TDE.ShowDialog(message, details, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			string caption = localizer.GetLabelLocalized(DeletePODialogCaptionMetaDataId);
+			DialogResult result = TDE.ShowDialog(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			return result == DialogResult.Yes;
 		}
 	}

@@ -56,11 +56,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
                 {
                     List<PurchaseOrder> selectedPurchaseOrders = new List<PurchaseOrder>();
 
-                    foreach (object object_ in ArgumentList)
+                    foreach (object argument in ArgumentList)
                     {
-                        if ((object_ != null) && (object_ is PurchaseOrder))
+                        if ((argument != null) && (argument is PurchaseOrder))
                         {
-                            selectedPurchaseOrders.Add((PurchaseOrder)object_);
+                            selectedPurchaseOrders.Add((PurchaseOrder)argument);
                         }
                     }
 
@@ -117,15 +117,15 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
                 {
                     // The list holds either PurchaseOrder objects or boxed int ids; anything else
                     // fails the cast.
-                    foreach (object object_ in list)
+                    foreach (object orderOrId in list)
                     {
-                        if (object_ is PurchaseOrder)
+                        if (orderOrId is PurchaseOrder)
                         {
-                            PurchasingAddIn.Instance.PurchasingModule.OpenPurchaseOrder((PurchaseOrder)object_);
+                            PurchasingAddIn.Instance.PurchasingModule.OpenPurchaseOrder((PurchaseOrder)orderOrId);
                         }
                         else
                         {
-                            PurchasingAddIn.Instance.PurchasingModule.OpenPurchaseOrder((int)object_);
+                            PurchasingAddIn.Instance.PurchasingModule.OpenPurchaseOrder((int)orderOrId);
                         }
                     }
                 }

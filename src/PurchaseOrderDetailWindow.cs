@@ -40,8 +40,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
         // File menu
         private const int FileMenuItemMetadataId = 513;
         private const int NewMenuItemMetadataId = 520;
-        private const int SaveMenuItemMetadataId = 549;
-        private const int SaveAndCloseMenuItemMetadataId = 550;
+        internal const int SaveMenuItemMetadataId = 549;
+        internal const int SaveAndCloseMenuItemMetadataId = 550;
         private const int DeleteMenuItemMetadataId = 526;
         private const int PrintMenuItemMetadataId = 523;
         private const int CloseMenuItemMetadataId = 551;
@@ -105,8 +105,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
         private PurchaseOrder _purchaseOrder;
 
         // Commands
-        private ApplicationCommand _receiveAllPOItems;
-        private ApplicationCommand _copyPO;
+        private ApplicationCommand _receiveAllPOItemsCommand;
+        private ApplicationCommand _copyPOCommand;
 
         private EditableObjectChangeType _editableObjectChangeType;
 
@@ -477,9 +477,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             SetupCommand("PrintPurchaseOrder", printMenuItem, _standardToolStripPanel.printToolStripButton);
 
             // The returned command is kept so that EnableDisableCommands can switch it directly.
-            _receiveAllPOItems = SetupCommand("ReceiveAllPOItems", receiveAllMenuItem, _standardToolStripPanel.receiveAllButton); ;
+            _receiveAllPOItemsCommand = SetupCommand("ReceiveAllPOItems", receiveAllMenuItem, _standardToolStripPanel.receiveAllButton); ;
 
-            _copyPO = SetupCommand("CopyPurchaseOrderCommand", copyPOMenuItem, _standardToolStripPanel.copyPOButton);
+            _copyPOCommand = SetupCommand("CopyPurchaseOrderCommand", copyPOMenuItem, _standardToolStripPanel.copyPOButton);
 
             // synchronize read-only or  deletable status of command states
             EnableDisableCommands();
@@ -760,7 +760,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 
             // Receive All needs at least one line item, a writable window and an open order. An
             // order with zero items, or one that is closed, keeps it disabled.
-            _receiveAllPOItems.Enabled = PurchaseOrder.LineItems.Count > 0 && writeable && PurchaseOrder.IsOpen;
+            _receiveAllPOItemsCommand.Enabled = PurchaseOrder.LineItems.Count > 0 && writeable && PurchaseOrder.IsOpen;
 
             saveMenuItem.Enabled = writeable;
             _standardToolStripPanel.saveToolStripMenuItem.Enabled = writeable;
@@ -769,7 +769,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             _standardToolStripPanel.saveAndCloseToolStripMenuItem.Enabled = writeable;
 
             // Copy PO works out its own enabled state instead of following the writable flag.
-            _copyPO.ValidateCommandState();
+            _copyPOCommand.ValidateCommandState();
         }       
 
         private void ExecuteCommand(string commandName)

@@ -90,7 +90,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             {
                 // Returns NoOrderSelectedId (-1) when no row is selected; with several rows
                 // selected only SelectedDataRow is read.
-                BrariVanDataRow dr = (BrariVanDataRow)this._purchaseOrderGrid.SelectedDataRow;
+                BrariVanDataRow dr = this._purchaseOrderGrid.SelectedDataRow;
                 if (dr != null)
                 {
                     // Assumes the ID column holds a boxed int; any other type throws
@@ -127,7 +127,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
                 this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderChange += new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrderChange);
                 this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderCopy += new EventHandler<PurchaseOrderCopyEventArgs>(this.Events_PurchaseOrderCopy);
                 this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderCreate += new EventHandler<PurchaseOrderCreateEventArgs>(this.Events_PurchaseOrderCreate);
-                this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderUpdate += new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrdersUpdate);
+                this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderUpdate += new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrderUpdate);
                 this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderDelete += new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrderDelete);
                 // Grid setup comes last: the attachment column must be hidden and the start-up
                 // view named before InitializeGrid loads data with the credentials.
@@ -175,7 +175,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 			this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderChange -= new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrderChange);
 			this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderCopy -= new EventHandler<PurchaseOrderCopyEventArgs>(this.Events_PurchaseOrderCopy);
 			this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderCreate -= new EventHandler<PurchaseOrderCreateEventArgs>(this.Events_PurchaseOrderCreate);
-			this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderUpdate -= new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrdersUpdate);
+			this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderUpdate -= new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrderUpdate);
 			this.PurchasingAddIn.PurchasingModule.Events.PurchaseOrderDelete -= new EventHandler<PurchaseOrderChangeEventArgs>(this.Events_PurchaseOrderDelete);
             this._purchaseOrderGrid.Previewing -= new EventHandler<PreviewEventArgs>(this.purchaseOrderGrid_Previewing);
 	    }
@@ -226,7 +226,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 			this._purchasingExplorer.ExplorerCommands.ValidateCommandsState();
 		}
 
-		private void Events_PurchaseOrdersUpdate(object sender, PurchaseOrderChangeEventArgs e)
+		private void Events_PurchaseOrderUpdate(object sender, PurchaseOrderChangeEventArgs e)
 		{
             this._purchaseOrderGrid.RefreshData(e.PurchaseOrderId);
 			this._purchasingExplorer.ExplorerCommands.ValidateCommandsState();

@@ -81,43 +81,43 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             // The New command comes from the menu command table under a key built from the console
             // identifier, unlike the others, which come from the module's command table.
             string commandKey = Module.FormatMenuCommandKey(CommandBars.ConsoleIdentifier, "NewPurchaseOrder");
-            ApplicationCommand explorerCommand = Module.MenuItemsCommands[commandKey];
-            explorerCommand.ApplicationWindow = this;
-            CommandObserver explorerObserver = new CommandObserver(explorerCommand);
-            ExplorerCommands.Add(explorerCommand);
-            ExplorerCommandObservers.Add("NewPurchaseOrder", explorerObserver);
+            ApplicationCommand newOrderCommand = Module.MenuItemsCommands[commandKey];
+            newOrderCommand.ApplicationWindow = this;
+            CommandObserver newOrderObserver = new CommandObserver(newOrderCommand);
+            ExplorerCommands.Add(newOrderCommand);
+            ExplorerCommandObservers.Add("NewPurchaseOrder", newOrderObserver);
 
-            ApplicationCommand explorerCommand1 = Module.Commands["OpenPurchaseOrder"];
-            explorerCommand1.ApplicationWindow = this;
-            CommandObserver explorerObserver1 = new CommandObserver(explorerCommand1);
-            ExplorerCommands.Add(explorerCommand1);
-            ExplorerCommandObservers.Add("OpenPurchaseOrder", explorerObserver1);
+            ApplicationCommand openOrderCommand = Module.Commands["OpenPurchaseOrder"];
+            openOrderCommand.ApplicationWindow = this;
+            CommandObserver openOrderObserver = new CommandObserver(openOrderCommand);
+            ExplorerCommands.Add(openOrderCommand);
+            ExplorerCommandObservers.Add("OpenPurchaseOrder", openOrderObserver);
 
-            ApplicationCommand explorerCommand2 = Module.Commands["DeletePurchaseOrder"];
-            explorerCommand2.ApplicationWindow = this;
-            CommandObserver explorerObserver2 = new CommandObserver(explorerCommand2);
-            ExplorerCommands.Add(explorerCommand2);
-            ExplorerCommandObservers.Add("DeletePurchaseOrder", explorerObserver2);
+            ApplicationCommand deleteOrderCommand = Module.Commands["DeletePurchaseOrder"];
+            deleteOrderCommand.ApplicationWindow = this;
+            CommandObserver deleteOrderObserver = new CommandObserver(deleteOrderCommand);
+            ExplorerCommands.Add(deleteOrderCommand);
+            ExplorerCommandObservers.Add("DeletePurchaseOrder", deleteOrderObserver);
 
-            ApplicationCommand explorerCommand3 = Module.Commands["PrintPurchaseOrder"];
-            explorerCommand3.ApplicationWindow = this;
-            CommandObserver explorerObserver3 = new CommandObserver(explorerCommand3);
-            ExplorerCommands.Add(explorerCommand3);
-            ExplorerCommandObservers.Add("PrintPurchaseOrder", explorerObserver3);
+            ApplicationCommand printOrderCommand = Module.Commands["PrintPurchaseOrder"];
+            printOrderCommand.ApplicationWindow = this;
+            CommandObserver printOrderObserver = new CommandObserver(printOrderCommand);
+            ExplorerCommands.Add(printOrderCommand);
+            ExplorerCommandObservers.Add("PrintPurchaseOrder", printOrderObserver);
 
             // The report command belongs to the reporting module of the administration add-in, not
             // to the purchasing module, and must be a ReportingCommand or the cast throws.
-            ReportingCommand reportingCommand4 = (ReportingCommand)((ApplicationModule)AdministrationAddIn.Instance.ReportingModule).Commands["SelectReport"];
-            reportingCommand4.ApplicationWindow = this;
-            CommandObserver reportingExplorerObserver = new CommandObserver(reportingCommand4);
-            ExplorerCommands.Add(reportingCommand4);
+            ReportingCommand reportingCommand = (ReportingCommand)AdministrationAddIn.Instance.ReportingModule.Commands["SelectReport"];
+            reportingCommand.ApplicationWindow = this;
+            CommandObserver reportingExplorerObserver = new CommandObserver(reportingCommand);
+            ExplorerCommands.Add(reportingCommand);
             ExplorerCommandObservers.Add("SelectReport", reportingExplorerObserver);
 
-            ApplicationCommand explorerCommand5 = Module.Commands["CopyPurchaseOrderCommand"];
-            explorerCommand5.ApplicationWindow = this;
-            CommandObserver explorerObserver5 = new CommandObserver(explorerCommand5);
-            ExplorerCommands.Add(explorerCommand5);
-            ExplorerCommandObservers.Add("CopyPurchaseOrderCommand", explorerObserver5);
+            ApplicationCommand copyOrderCommand = Module.Commands["CopyPurchaseOrderCommand"];
+            copyOrderCommand.ApplicationWindow = this;
+            CommandObserver copyOrderObserver = new CommandObserver(copyOrderCommand);
+            ExplorerCommands.Add(copyOrderCommand);
+            ExplorerCommandObservers.Add("CopyPurchaseOrderCommand", copyOrderObserver);
 
             ApplicationCommand searchPurchasingExplorerCommand = this.Module.Commands["SearchPurchasingCommand"];
             searchPurchasingExplorerCommand.ApplicationWindow = this;
@@ -164,7 +164,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 
             if (doAdd)
             {
-                RegisterMenuItem(mainMenuFile, "Edit.Open", 1882,
+                RegisterMenuItem(mainMenuFile, "Edit.Open", PurchasingModuleMenuBarKeys.OpenId,
                                  Properties.Resources.Open_16x16, "OpenPurchaseOrder",
                                  OnOpen, Keys.Control | Keys.O, 1);
 
@@ -172,14 +172,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
                 // Print Report.
                 mainMenuFile.AddSeparator(PrintOrderSeparatorName, 2);
 
-                RegisterMenuItem(mainMenuFile, "File.Print", 523,
+                RegisterMenuItem(mainMenuFile, "File.Print", PurchasingModuleMenuBarKeys.PrintId,
                                  Properties.Resources.purchasing_detail_print, "PrintPurchaseOrder",
                                  OnPrint, Keys.Control | Keys.P, 3);
 
-                Int32 orderIndex = 4;
-                RegisterMenuItem(mainMenuFile, "File.PrintReport", 3852,
+                RegisterMenuItem(mainMenuFile, "File.PrintReport", PurchasingModuleMenuBarKeys.PrintReportId,
                                  Properties.Resources.printerreport_16, "SelectReport",
-                                 OnSelectReport, Keys.None, orderIndex);
+                                 OnSelectReport, Keys.None, 4);
             }
             else
             {
@@ -197,14 +196,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 
             if (doAdd)
             {
-                RegisterMenuItem(mainMenuEdit, "Edit.Delete", 526,
+                RegisterMenuItem(mainMenuEdit, "Edit.Delete", PurchasingModuleMenuBarKeys.DeleteId,
                                  Properties.Resources.purchasing_detail_delete, "DeletePurchaseOrder",
                                  OnDelete, Keys.Delete, -1);
 
-                Int32 orderIndex = 1;
-                RegisterMenuItem(mainMenuEdit, "Tools.Copy", 3289,
+                RegisterMenuItem(mainMenuEdit, "Tools.Copy", PurchasingModuleMenuBarKeys.CopyPurchaseOrderId,
                                  Properties.Resources.purchasing_copy, "CopyPurchaseOrderCommand",
-                                 OnCopy, Keys.None, orderIndex);
+                                 OnCopy, Keys.None, 1);
             }
             else
             {
@@ -257,7 +255,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
                 // The separator is added before the search item and removed again on deactivation
                 // so the Tools menu does not accumulate separators.
                 mainMenuTools.AddSeparator(SearchSeparatorName);
-                RegisterMenuItem(mainMenuTools, "Tools.Search", 536,
+                RegisterMenuItem(mainMenuTools, "Tools.Search", PurchasingModuleMenuBarKeys.SearchPurchasingId,
                     Properties.Resources.search_16x16, "SearchPurchasingCommand",
                     searchPurchasing_Click, Keys.Control | Keys.F, -1);
             }

@@ -164,7 +164,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 			MenuBarItem menuFile = mainBar["File"];
 			MenuBarItem menuNew = menuFile["File.New"];
 
-			MenuBarItem menuPurchasingNew = menuNew.Add("File.NewOrder", 3282, Resources.NewPurchaseOrder_16x16);
+			MenuBarItem menuPurchasingNew = menuNew.Add("File.NewOrder", PurchasingModuleMenuBarKeys.NewOrderId, Resources.NewPurchaseOrder_16x16);
 			menuPurchasingNew.Click += PurchasingMenu_NewPurchaseOrderClicked;
 			menuPurchasingNew.ShortcutKeys = (System.Windows.Forms.Keys.P | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Control);
 
@@ -328,21 +328,21 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 
 			// Declared outside the try so the finally block can close the session even when
 			// connecting or loading throws.
-			DBSession con = null;
+			DBSession session = null;
 			try
 			{
-				con = DBSession.OpenNew(TDE.Credentials);
-				using (con = con.Connect())
+				session = DBSession.OpenNew(TDE.Credentials);
+				using (session = session.Connect())
 				{
-					purchaseOrder = PurchasingAddIn.Instance.PurchasingModule.Service.GetPurchaseOrder(con, purchaseOrderId, true);
+					purchaseOrder = PurchasingAddIn.Instance.PurchasingModule.Service.GetPurchaseOrder(session, purchaseOrderId, true);
 					// The order is detached before the session closes so the returned object can
 					// be used after the connection is gone.
-					con.Detach(purchaseOrder);
+					session.Detach(purchaseOrder);
 				}
 			}
 			finally
 			{
-				if (con != null) con.Close();
+				if (session != null) session.Close();
 			}
 
 			return purchaseOrder;
@@ -356,8 +356,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 				Stopwatch processingTimer = new Stopwatch();
 				PurchaseOrderEntity purchaseOrderEntity = new PurchaseOrderEntity(purchaseOrder, changeType);
 				purchaseOrderEntity.Activate();
-				Stopwatch timingResult = processingTimer.Stop();
-				Log.Timing(timingResult, "Opened software purchaseOrder {0} by reference.", purchaseOrder.Id);
+				Log.Timing(processingTimer.Stop(), "Opened software purchaseOrder {0} by reference.", purchaseOrder.Id);
 			}
 		}
 
@@ -367,19 +366,19 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 		/// </summary>
 		internal Boolean Unlock(PurchaseOrder purchaseOrder)
 		{
-			DBSession con = null;
+			DBSession session = null;
 			try
 			{
-				con = DBSession.OpenNew(TDE.Credentials);
-				using (con = con.Connect())
+				session = DBSession.OpenNew(TDE.Credentials);
+				using (session = session.Connect())
 				{
-					PurchasingAddIn.Instance.PurchasingModule.Service.UnlockPurchaseOrder(con, purchaseOrder);
+					PurchasingAddIn.Instance.PurchasingModule.Service.UnlockPurchaseOrder(session, purchaseOrder);
 				}
 			}
 			finally
 			{
-				if (con != null)
-					con.Close();
+				if (session != null)
+					session.Close();
 			}
 			return true;
 		}
@@ -390,20 +389,20 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 		/// </summary>
 		internal Boolean Lock(PurchaseOrder purchaseOrder)
 		{			
-			DBSession con = null;
+			DBSession session = null;
 			
 			try
 			{
-				con = DBSession.OpenNew(TDE.Credentials);
-				using (con = con.Connect())
+				session = DBSession.OpenNew(TDE.Credentials);
+				using (session = session.Connect())
 				{
-					PurchasingAddIn.Instance.PurchasingModule.Service.LockPurchaseOrder(con, purchaseOrder);
+					PurchasingAddIn.Instance.PurchasingModule.Service.LockPurchaseOrder(session, purchaseOrder);
 				}
 			}
 			finally
 			{
-				if (con != null)
-					con.Close();
+				if (session != null)
+					session.Close();
 			}
 			return true;
 		}

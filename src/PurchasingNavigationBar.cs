@@ -38,9 +38,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
         /// The explorer must be set before BuildNavBarItems, because each task item hooks its click
         /// handler to the explorer's methods.
         /// </summary>
-        public PurchasingNavigationBar(PurchasingExplorer titleExplorer)
+        public PurchasingNavigationBar(PurchasingExplorer purchasingExplorer)
         {
-            _purchasingExplorer = titleExplorer;
+            _purchasingExplorer = purchasingExplorer;
 
             InitializeComponent();
             

@@ -65,11 +65,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 
                     searchHandler.Search();
 
-                    Form waitForm = sender as Form;
+                    Form ownerForm = sender as Form;
 
                     // The sender is used as the dialog owner when it is a Form; otherwise the
                     // owner is null.
-                    SearchWaitDialog searchWaitDialog = new SearchWaitDialog(waitForm, eventHandler);
+                    SearchWaitDialog searchWaitDialog = new SearchWaitDialog(ownerForm, eventHandler);
 
                     // A cancelled dialog aborts the search only if it has not already finished.
                     if (searchWaitDialog.DialogCanceled && !eventHandler.IsCompleted)
