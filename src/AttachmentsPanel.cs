@@ -54,7 +54,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             this.InitializeComponent();
             // The parent's editable object is taken as the order once, at construction; the cast
             // throws if the parent form edits anything other than a PurchaseOrder.
-            _purchaseOrder = (PurchaseOrder)(object)this.ParentEditableObject;
+            _purchaseOrder = (PurchaseOrder)this.ParentEditableObject;
         }
         #endregion
 

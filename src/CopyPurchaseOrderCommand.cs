@@ -213,7 +213,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 				if (editWindow is PurchaseOrderDetailWindow)
 				{
 					PurchaseOrderDetailWindow purchaseOrderWindow = editWindow as PurchaseOrderDetailWindow;
-					PurchaseOrder purchaseOrderFromWindow = purchaseOrderWindow.PurchaseOrder;
 					if (purchaseOrderWindow.PurchaseOrder.Id == purchaseOrder.Id)
 					{
 						result = purchaseOrderWindow;

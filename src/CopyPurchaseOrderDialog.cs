@@ -105,8 +105,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             // before the checkbox is shown.
             using (DBSession dbSession = base.DBSession.Connect())
             {
-                BrariVan.Core.BOM.Purchasing.LineItemCollection lineItems = PurchasingAddIn.Instance.PurchasingModule.Service.GetLineItems(dbSession, this.PurchaseOrder.Number);
-                lineItemCount = lineItems.Count;
+                lineItemCount = PurchasingAddIn.Instance.PurchasingModule.Service.GetLineItems(dbSession, this.PurchaseOrder.Number).Count;
             }
             if (lineItemCount > 0)
             {

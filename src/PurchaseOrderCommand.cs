@@ -114,7 +114,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 				int poHandle = PurchaseOrderGrid.ActiveView.GetRowHandleByValue(UiConstants.PurchaseOrderIDColumnName, id);
 				BrariVanDataRow poDataRow = (BrariVanDataRow)((ColumnView)PurchaseOrderGrid.ActiveView).GetDataRow(poHandle);
 
-				return !poDataRow.Table.Columns.Contains("PermitDelete") || (bool)poDataRow["PermitDelete"];
+				return !poDataRow.Table.Columns.Contains(UiConstants.PermitDeleteFieldName) || (bool)poDataRow[UiConstants.PermitDeleteFieldName];
 			}
 			return CanDeleteSelectedPurchaseOrder;
 		}
@@ -149,7 +149,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 					if(PurchaseOrderGrid.SelectedDataRowCount == 1)
 					{
 						BrariVanDataRow poDataRow = PurchaseOrderGrid.SelectedDataRow;
-						return !poDataRow.Table.Columns.Contains("PermitDelete") || (bool)poDataRow["PermitDelete"];
+						return !poDataRow.Table.Columns.Contains(UiConstants.PermitDeleteFieldName) || (bool)poDataRow[UiConstants.PermitDeleteFieldName];
 					}
 					return true;
 				}
@@ -211,7 +211,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 				if (PurchaseOrderGrid != null && PurchaseOrderGrid.SelectedDataRowCount == 1)
 				{
 					BrariVanDataRow poDataRow = PurchaseOrderGrid.SelectedDataRow;
-					return !poDataRow.Table.Columns.Contains("PermitModify") || (bool)poDataRow["PermitModify"];
+					return !poDataRow.Table.Columns.Contains(UiConstants.PermitModifyFieldName) || (bool)poDataRow[UiConstants.PermitModifyFieldName];
 				}
 				return false;
 			}

@@ -87,8 +87,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
                 // The save items sit in the split button's drop-down rather than on the strip, and
                 // the split button's own metadata leaf has id -1, so they get their metadata ids
                 // individually here.
-                _detailWindow.ApplyMetadata(this.saveToolStripMenuItem, 549);
-                _detailWindow.ApplyMetadata(this.saveAndCloseToolStripMenuItem, 550);
+                _detailWindow.ApplyMetadata(this.saveToolStripMenuItem, PurchaseOrderDetailWindow.SaveMenuItemMetadataId);
+                _detailWindow.ApplyMetadata(this.saveAndCloseToolStripMenuItem, PurchaseOrderDetailWindow.SaveAndCloseMenuItemMetadataId);
                 this.IsMetadataApplied = true;
             }
         }

@@ -66,7 +66,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
             // when it reads the order.
             _purchaseOrder = ParentEditableObject as PurchaseOrder;
 
-            AdministrationModule administrationModule = (AdministrationModule)AdministrationAddIn.Instance.AdministrationModule;
+            AdministrationModule administrationModule = AdministrationAddIn.Instance.AdministrationModule;
 
             // The casts throw if the module holds no command under these keys or a command of
             // another type.

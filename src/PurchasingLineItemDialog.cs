@@ -197,7 +197,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Purchasing
 		private void SetBusinessRules()
 		{
 			// Set the maximum so the user cannot receive more than ordered
-			if ((decimal)this._previouslyReceived < this.quantityOrderedUpDown.Value)
+			if (this._previouslyReceived < this.quantityOrderedUpDown.Value)
 			{
 				// The minimum stops the user from undoing units received before this dialog
 				// opened.
